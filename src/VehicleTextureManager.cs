@@ -111,23 +111,22 @@ public class VehicleTextureManager : MonoBehaviour
 	/// </summary>
 	public virtual void ChangeTexture(int colors)
 	{
-		var bla = true;
 		if (colors >= textures.Length)
 			return;
 		
-		if (secilenaraba01 == bla)
+		if (secilenaraba01)
 		vehicle01.renderer.sharedMaterial.mainTexture = textures[colors];
 		
-		if (secilenaraba02 == bla)
+		if (secilenaraba02)
 		vehicle02.renderer.sharedMaterial.mainTexture = textures2[colors];
 		
-		if (secilenaraba03 == bla)
+		if (secilenaraba03)
 		vehicle03.renderer.sharedMaterial.mainTexture = textures3[colors];
 		
-		if (secilenaraba04 == bla)
+		if (secilenaraba04)
 		vehicle04.renderer.sharedMaterial.mainTexture = textures4[colors];
 		
-		if (secilenaraba05 == bla)
+		if (secilenaraba05)
 		vehicle05.renderer.sharedMaterial.mainTexture = textures5[colors];
 		
 	}
